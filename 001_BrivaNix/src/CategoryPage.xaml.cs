@@ -68,6 +68,7 @@ namespace BrivaNix
 
         private void OnShuffleClicked(Object sender, EventArgs args)
         {
+            SetUpCategories();
         }
 
         /// <summary>
