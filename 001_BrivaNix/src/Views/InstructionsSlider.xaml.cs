@@ -53,7 +53,7 @@ namespace BrivaNix.Views
             }
         }
 
-        public void OnPrev(object sender, TappedEventArgs e)
+        public void OnPrev(object sender, EventArgs e)
         {
             if (_vm.Position > 0)
             {
@@ -61,7 +61,7 @@ namespace BrivaNix.Views
             }
         }
 
-        public void OnNext(object sender, TappedEventArgs e)
+        public void OnNext(object sender, EventArgs e)
         {
             // The bound Position change raises PositionSelected, which refreshes the button
             // visibility.
@@ -75,7 +75,7 @@ namespace BrivaNix.Views
             }
         }
 
-        public void OnSkip(object sender, TappedEventArgs e)
+        public void OnSkip(object sender, EventArgs e)
         {
             this.Navigation.PopModalAsync();
             
