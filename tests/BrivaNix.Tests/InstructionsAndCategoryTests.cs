@@ -10,7 +10,7 @@ namespace BrivaNix.Tests
         [Fact]
         public void Start_ShowsTheFirstInstructionsPageOverTheCategoryPage()
         {
-            MainActivity app = Launcher.Start();
+            MainActivity app = Play.Start();
 
             Assert.IsType<CategoryPage>(Xamarin.Forms.Application.Current.MainPage);
             Assert.Equal(string.Join("\n",
@@ -27,7 +27,7 @@ namespace BrivaNix.Tests
         [Fact]
         public void Instructions_StepToTheLastPageAndBack_ThenStart()
         {
-            MainActivity app = Launcher.Start();
+            MainActivity app = Play.Start();
             foreach (string picture in new[] { "partyballoons", "categories", "timer", "manspeaking" })
             {
                 Assert.Contains($"Image {picture}.png", app.Screen());
@@ -55,8 +55,7 @@ namespace BrivaNix.Tests
             MainActivity app = Play.Categories();
             string[] offers = Play.Offers(app);
             Assert.Equal(2, offers.Length);
-            string[] colours = new[] { offers[0], offers[1], "Shuffle" }
-                .Select(text => Play.Line(app, $"Button \"{text}\"").Split('#')[1]).ToArray();
+            string[] colours = app.Screen().Split('\n').Where(line => line.StartsWith("Button")).Select(line => line.Split('#')[1]).ToArray();
             Assert.Equal(3, colours.Distinct().Count());
             int pool = App.categoriesList.Count;
 

@@ -13,9 +13,17 @@ namespace BrivaNix.Tests
     /// <summary>Starts the app as the launcher does and reads what the platform stand-in shows.</summary>
     static class Play
     {
+        /// <summary>Each start stands for a new app process, so the rounds' shared SoundService
+        /// starts unset, as it does on a device.</summary>
+        public static MainActivity Start()
+        {
+            BrivaNixPage.soundService = null;
+            return Launcher.Start();
+        }
+
         public static MainActivity Categories()
         {
-            MainActivity app = Launcher.Start();
+            MainActivity app = Start();
             Assert.True(app.Type("SKIP"));
             return app;
         }
