@@ -58,12 +58,14 @@ namespace BrivaNix.Tests
             string[] colours = app.Screen().Split('\n').Where(line => line.StartsWith("Button")).Select(line => line.Split('#')[1]).ToArray();
             Assert.Equal(3, colours.Distinct().Count());
             int pool = App.categoriesList.Count;
+            Assert.Equal(pool, App.categoriesList.Distinct().Count());
 
             Assert.True(app.Type(offers[0]));
 
             Assert.StartsWith("--- BrivaNixPage ---", app.Screen());
             Assert.Contains($"Label \"{offers[0]}\"", app.Screen());
             Assert.Equal(pool - 1, App.categoriesList.Count);
+            Assert.DoesNotContain(offers[0], App.categoriesList);
         }
 
         [Fact]

@@ -19,9 +19,6 @@ namespace BrivaNix.Data
         /// </summary>
         public Categories()
         {
-            categoriesList.Add(LocalizationResources.americanState);
-            categoriesList.Add(LocalizationResources.anime);
-            categoriesList.Add(LocalizationResources.award);
             categoriesList.Add(LocalizationResources.actor);
             categoriesList.Add(LocalizationResources.americanState);
             categoriesList.Add(LocalizationResources.animal);
