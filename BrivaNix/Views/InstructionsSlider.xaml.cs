@@ -83,8 +83,6 @@ namespace BrivaNix.Views
 
         void ColorBackground()
         {
-            Random rnd = new Random();
-
             myCarousel.BackgroundColor = Color.White;
             this.BackgroundColor = Color.FromHex("#0091ea");
 
